@@ -200,7 +200,7 @@ namespace InkZoneConsole.Forms
                 // After the splitter is inserted, every later unit moves down one row.
                 tablePanelUnits.Controls.Add(arControls[i].panelColor, 0, perfectorAdded ? i + 1 : i);
                 tablePanelUnits.Controls.Add(arControls[i].chart, 1, perfectorAdded ? i + 1 : i);
-                tablePanelUnits.Controls.Add(arControls[i].panelDuctor, 3, perfectorAdded ? i + 1 : i);
+                tablePanelUnits.Controls.Add(arControls[i].panelDuctor, 2, perfectorAdded ? i + 1 : i);
             }
 
             for (int idx = 0; idx < tablePanelUnits.Controls.Count; idx++)
@@ -425,7 +425,7 @@ namespace InkZoneConsole.Forms
             }
         }
 
-        void PaintDuctorBar(object sender, PaintEventArgs e)
+        internal static void PaintDuctorBar(object sender, PaintEventArgs e)
         {
             Panel p = (Panel)sender;
 
@@ -439,7 +439,7 @@ namespace InkZoneConsole.Forms
             e.Graphics.DrawRectangle(Pens.Gray, p.ClientRectangle);
         }
 
-        private Color GetForeColor4Display(IZUnit _unit)
+        internal static Color GetForeColor4Display(IZUnit _unit)
         {
             // Dark colours (R+G+B below 160) get white text. Example: (50,50,50) sums to 150 and
             // gets white, while (100,100,100) sums to 300 and gets black. The process colours
