@@ -102,6 +102,10 @@ namespace InkZoneConsole
             FillItemsLang();
             InitLoopPage(true);
 
+            // Mono answers InvokeRequired from a control's own handle, and the hidden btnIZAPI has
+            // none yet: create it here, on the UI thread, so that the IZAPI watcher marshals to it.
+            IntPtr handleIZAPI = btnIZAPI.Handle;
+
             stProcessParam stp;
             stp.procName = "IZAPI";
             stp.callbackVisible = VisibleIZAPI;
