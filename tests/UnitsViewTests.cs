@@ -58,8 +58,11 @@ namespace InkZoneConsole.Tests
                 Chart black = Charts(view)[0];
                 string status = Path.Combine(Config.SyncPath, "statusIZConsole.xml");
 
-                // The same colours refill the rows in place.
+                // The same colours refill the rows in place, on the UI thread, not the watcher's.
+                Image loopImage = view.Find<Button>("btnEnable").Image;
                 Couch.PutJob(2, "Leaflet", 0, Couch.Unit(1, "Black", "#000000", 15, 25, 35), Cyan);
+                Assert.True(SpinWait.SpinUntil(() => File.Exists(status), 5000));
+                Assert.Same(loopImage, view.Find<Button>("btnEnable").Image);
                 Assert.True(Couch.WaitFor(() => Values(black)[0] == 15));
                 Assert.Same(black, Charts(view)[0]);
                 Assert.Contains("Transfer=\"OK\"", File.ReadAllText(status));
@@ -106,6 +109,8 @@ namespace InkZoneConsole.Tests
                 Assert.True(Config.ShowAbsolute);
                 Assert.Equal(new[] { 10, 20, 30.5 }, Values(Charts(main.View)[0]));
             }
+            // A view built with no loop stays empty.
+            new frmUnits(null).Find<Button>("btnRelative").ClickOn();
         }
 
         [Fact]

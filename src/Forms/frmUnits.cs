@@ -390,7 +390,7 @@ namespace InkZoneConsole.Forms
             {
                 // stControl is a struct, so Find returns a copy; if no control has this UnitID it
                 // returns a default value with null members, the exception that follows is
-                // swallowed below, and the unit is left unchanged.
+                // logged below, and the unit is left unchanged.
                 stControl cont = arControls.Find(c => c.UnitID == _id);
                 IZUnit unit = izloop.Units[_id];
 
@@ -420,8 +420,9 @@ namespace InkZoneConsole.Forms
                 }
                 cont.chart.Invalidate();
             }
-            catch
+            catch (Exception ex)
             {
+                LogFiles.SaveLogFile("fill unit " + ex.Message, 3);
             }
         }
 
@@ -488,16 +489,16 @@ namespace InkZoneConsole.Forms
 
             if (tablePanelUnits.InvokeRequired)
             {
-                // This may run off the UI thread. The drawing is then queued, and DisplayUnits
-                // below runs at once on the calling thread.
-                tablePanelUnits.BeginInvoke(new MethodInvoker(() => { DrawUnits(_type); tablePanelUnits.Visible = true; }));
+                // This may run off the UI thread. The drawing and DisplayUnits are then queued
+                // together, so both run on the UI thread.
+                tablePanelUnits.BeginInvoke(new MethodInvoker(() => { DrawUnits(_type); tablePanelUnits.Visible = true; DisplayUnits(); }));
             }
             else
             {
                 DrawUnits(_type);
                 tablePanelUnits.Visible = true;
+                DisplayUnits();
             }
-            DisplayUnits();
         }
 
         void showThickOK()
@@ -581,6 +582,12 @@ namespace InkZoneConsole.Forms
 
         private void DisplayUnits()
         {
+            // A null loop leaves the display untouched, as in DrawUnits.
+            if (izloop == null)
+            {
+                return;
+            }
+
             for (int id = 0; id < izloop.Units.Count; id++)
             {
                 if (!izloop.Units[id].Name.ToLower().Contains("dummycolor") && !izloop.Units[id].Name.ToLower().Contains("empty"))
