@@ -215,6 +215,7 @@ namespace InkZoneConsole
                         }
                     }
                 }
+                foreach (Process proc in procs) proc.Dispose();
                 // Polls every 500 ms.
                 Thread.Sleep(500);
             }
@@ -231,14 +232,14 @@ namespace InkZoneConsole
                     btnIZAPI.Visible = _show;
                     // When IZAPI appears while the console is off, its view opens on its own.
                     if (_show && !Configs.Config.ConsoleActive) btnIZAPI.PerformClick();
-                    if (!_show && ActiveForm.Name == "frmAPI") LoadMain(new InkZoneConsole.Forms.frmSettings());
+                    if (!_show && ActiveForm != null && ActiveForm.Name == "frmAPI") LoadMain(new InkZoneConsole.Forms.frmSettings());
                 });
             }
             else
             {
                 btnIZAPI.Visible = _show;
                 if (_show && !Configs.Config.ConsoleActive) btnIZAPI.PerformClick();
-                if (!_show && ActiveForm.Name == "frmAPI") LoadMain(new InkZoneConsole.Forms.frmSettings());
+                if (!_show && ActiveForm != null && ActiveForm.Name == "frmAPI") LoadMain(new InkZoneConsole.Forms.frmSettings());
             }
             // These resets run on the watcher thread right after queuing, without waiting for the
             // queued delegate. They run on every visibility change.
@@ -558,6 +559,8 @@ namespace InkZoneConsole
         {
             ChangeJobName(izloop.JobName);
 
+            // Disposing a control also takes it out of the table.
+            while (tablePanelUnits.Controls.Count > 0) tablePanelUnits.Controls[0].Dispose();
             tablePanelUnits.Controls.Clear();
             tablePanelUnits.ColumnStyles.Clear();
 
@@ -613,10 +616,13 @@ namespace InkZoneConsole
         private void Unit_Paint(object sender, PaintEventArgs e)
         {
             Forms.myPictureBox p = (Forms.myPictureBox)sender;
-            Pen pn1 = new Pen(p.unitColor, 1f);
-            // The circle is 25 pixels wide inside a 30-pixel box.
-            e.Graphics.DrawEllipse(pn1, 0, 0, 25, 25);
-            e.Graphics.FillEllipse(new SolidBrush(p.unitColor), 0, 0, 25, 25);
+            using (Pen pn1 = new Pen(p.unitColor, 1f))
+            using (SolidBrush brush = new SolidBrush(p.unitColor))
+            {
+                // The circle is 25 pixels wide inside a 30-pixel box.
+                e.Graphics.DrawEllipse(pn1, 0, 0, 25, 25);
+                e.Graphics.FillEllipse(brush, 0, 0, 25, 25);
+            }
         }
         private void btnUnit_Click(object sender, EventArgs e)
         {
@@ -629,10 +635,10 @@ namespace InkZoneConsole
 
         private void lblJobName_Click(object sender, EventArgs e)
         {
-            // This handler is also wired to panelTitle and tablePanelUnits. It reloads the units
-            // view only when another view is shown.
+            // This handler is also wired to panelTitle and tablePanelUnits. It loads the units
+            // view when another view or none is shown.
             if (Configs.Config.ConsoleActive == false) return;
-            if (ActiveForm.Name != "frmUnits")
+            if (ActiveForm == null || ActiveForm.Name != "frmUnits")
             {
                 LoadMain(new InkZoneConsole.Forms.frmUnits(izloop));
             }

@@ -114,6 +114,20 @@ namespace InkZoneConsole.Tests
         }
 
         [Fact]
+        public void WithNoViewShownTheJobNameOpensTheUnitsViewAndIZAPIEndingLeavesIt()
+        {
+            Couch.Reset("izloop");
+            using (MainWindow main = new MainWindow())
+            {
+                Assert.Null(main.View);
+                main.Form.Call("VisibleIZAPI", false);
+                Assert.Null(main.View);
+                main.Form.Find<Label>("lblJobName").ClickOn();
+                Assert.Equal("frmUnits", main.View.Name);
+            }
+        }
+
+        [Fact]
         public void LoopButtonStopsNewJobsAndShowsThemWhenOnAgain()
         {
             Couch.Reset("izloop");
