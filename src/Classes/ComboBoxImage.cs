@@ -28,7 +28,8 @@ namespace InkZoneConsole.Classes
 
             // Every item must be a DropDownItem; any other type throws on this cast.
             DropDownItem item = (DropDownItem)(Items[e.Index]);
-            e.Graphics.DrawString(item.Value.ToUpper(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.Left + 2, e.Bounds.Top);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(item.Value.ToUpper(), e.Font, brush, e.Bounds.Left + 2, e.Bounds.Top);
             // The picture sits under the text, one font height below the item's top.
             if (item.Img != null)
                 e.Graphics.DrawImage(item.Img, e.Bounds.Left, e.Bounds.Top + e.Font.Height  );

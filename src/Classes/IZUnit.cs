@@ -78,9 +78,9 @@ namespace InkZoneConsole.Classes
         {
             double vReturn = 0;
             // An index past the end returns 0; a negative index throws.
-            if (_index < Keys.Count)
+            lock (oLock)
             {
-                lock (oLock)
+                if (_index < Keys.Count)
                 {
                     vReturn = Keys[_index];
                 }
@@ -90,21 +90,24 @@ namespace InkZoneConsole.Classes
 
         public void SetKey(int _index, double _value)
         {
-            if (_index < Keys.Count)
-                if ((_value >= 0) && (_value <= 100))
-                {
-                    lock (oLock)
+            lock (oLock)
+            {
+                if (_index < Keys.Count)
+                    if ((_value >= 0) && (_value <= 100))
                     {
                         Keys[_index] = _value;
                     }
-                }
+            }
         }
 
         public void SetKeysTo0()
         {
             // The key count and selections are kept; only the values become 0.
-            for (int i = 0; i < Keys.Count; i++) 
-                Keys[i] = 0;
+            lock (oLock)
+            {
+                for (int i = 0; i < Keys.Count; i++) 
+                    Keys[i] = 0;
+            }
         }
 
         public double[] Densities
@@ -138,9 +141,9 @@ namespace InkZoneConsole.Classes
         public bool GetSelect(int _index)
         {
             bool bReturn = false;
-            if (_index < Select.Count)
+            lock (oLock)
             {
-                lock (oLock)
+                if (_index < Select.Count)
                 {
                     bReturn = Select[_index];
                 }
@@ -150,9 +153,9 @@ namespace InkZoneConsole.Classes
 
         public void SetSelect(int _index, bool _value)
         {
-            if (_index < Select.Count)
+            lock (oLock)
             {
-                lock (oLock)
+                if (_index < Select.Count)
                 {
                     Select[_index] = _value;
                 }
