@@ -149,6 +149,8 @@ namespace InkZoneConsole.Forms
 
         private void DrawUnitFromScratch(int _type)
         {
+            // Disposing a control also takes it out of the table.
+            while (tablePanelUnits.Controls.Count > 0) tablePanelUnits.Controls[0].Dispose();
             tablePanelUnits.Controls.Clear();
             tablePanelUnits.RowStyles.Clear();
             // The row count covers every unit, including those skipped below.
