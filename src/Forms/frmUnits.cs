@@ -292,17 +292,17 @@ namespace InkZoneConsole.Forms
 
             pInfo.Controls.Add(pctDuctor);
 
-            Label lblenabled = new Label();
-            lblenabled.Name = "lblDuctor";
-            lblenabled.Dock = DockStyle.Bottom;
-            lblenabled.Height = 40;
-            lblenabled.Font = new Font("Verdana", 11, FontStyle.Bold);
-            lblenabled.TextAlign = ContentAlignment.MiddleCenter;
-            lblenabled.Text = (unit.Ductor * (Config.MaxRangeDuctor / 100.0)).ToString();
-            lblenabled.Tag = unit.ID - 1;
-            lblenabled.Click += new EventHandler(ColorClick);
+            Label lblDuctor = new Label();
+            lblDuctor.Name = "lblDuctor";
+            lblDuctor.Dock = DockStyle.Bottom;
+            lblDuctor.Height = 40;
+            lblDuctor.Font = new Font("Verdana", 11, FontStyle.Bold);
+            lblDuctor.TextAlign = ContentAlignment.MiddleCenter;
+            lblDuctor.Text = (unit.Ductor * (Config.MaxRangeDuctor / 100.0)).ToString();
+            lblDuctor.Tag = unit.ID - 1;
+            lblDuctor.Click += new EventHandler(ColorClick);
 
-            pInfo.Controls.Add(lblenabled);
+            pInfo.Controls.Add(lblDuctor);
 
             pDuctor.Controls.Add(pInfo);
 
@@ -545,7 +545,7 @@ namespace InkZoneConsole.Forms
             Application.Exit();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnExport_Click(object sender, EventArgs e)
         {
             if (izloop != null)
             {
@@ -920,7 +920,7 @@ namespace InkZoneConsole.Forms
             this.btnExport.Size = new Size(135, 59);
             this.btnExport.TabIndex = 5;
             this.btnExport.UseVisualStyleBackColor = false;
-            this.btnExport.Click += new EventHandler(this.button1_Click);
+            this.btnExport.Click += new EventHandler(this.btnExport_Click);
             // 
             // btnEnable
             // 
