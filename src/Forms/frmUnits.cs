@@ -118,7 +118,7 @@ namespace InkZoneConsole.Forms
                 return;
             }
 
-            // SKU має такий самий тип структури
+            // Types 2 and 4 may keep the same structure
             if (_type == 2 || _type == 4)
             {
                 if (izloop.colorSequence.isEqual(izloop.lastColorSequence))
@@ -162,11 +162,11 @@ namespace InkZoneConsole.Forms
             SetStatusAbsolute(true);
 
             lblJobName.Text = izloop.JobName;
-            for (int i2 = 0; i2 < izloop.Units.Count; i2++)
+            for (int i = 0; i < izloop.Units.Count; i++)
             {
-                if (!izloop.Units[i2].Name.ToLower().Contains("dummycolor") && !izloop.Units[i2].Name.ToLower().Contains("empty"))
+                if (!izloop.Units[i].Name.ToLower().Contains("dummycolor") && !izloop.Units[i].Name.ToLower().Contains("empty"))
                 {
-                    DrawUnit(i2);
+                    DrawUnit(i);
                 }
             }
             bool perfectorAdded = false;
@@ -209,11 +209,11 @@ namespace InkZoneConsole.Forms
             {
                 if (tablePanelUnits.Controls[idx] is Panel)
                 {
-                    ((Panel)tablePanelUnits.Controls[idx]).Visible = true;
+                    tablePanelUnits.Controls[idx].Visible = true;
                 }
                 if (tablePanelUnits.Controls[idx] is Chart)
                 {
-                    ((Chart)tablePanelUnits.Controls[idx]).Visible = true;
+                    tablePanelUnits.Controls[idx].Visible = true;
                 }
             }
         }
@@ -396,7 +396,7 @@ namespace InkZoneConsole.Forms
                 stControl cont = arControls.Find(c => c.UnitID == _id);
                 IZUnit unit = izloop.Units[_id];
 
-                cont.panelDuctor.Tag = (int)(unit.Ductor * (Config.MaxRangeDuctor / 100.0)); ;
+                cont.panelDuctor.Tag = (int)(unit.Ductor * (Config.MaxRangeDuctor / 100.0));
                 Panel pDuctor = (Panel)cont.panelDuctor.Controls.Find("pDuctor", true)[0];
                 pDuctor.Tag = (int)(unit.Ductor * (Config.MaxRangeDuctor / 100.0));
                 pDuctor.Invalidate();
