@@ -62,7 +62,7 @@ namespace InkZoneConsole.Tests
         public static void PutJob(int type, string name, int perfector, params string[] units)
         {
             string rev = "";
-            try { rev = ",\"_rev\":" + Newtonsoft.Json.Linq.JToken.Parse(new WebClient().DownloadString(Url + "/izloop/job"))["_rev"].ToString(Newtonsoft.Json.Formatting.None); }
+            try { rev = ",\"_rev\":" + CouchDB.Get("izloop/job")["_rev"].ToString(Newtonsoft.Json.Formatting.None); }
             catch (WebException) { }
             Send("PUT", "izloop/job", string.Format("{{\"Type\":{0},\"JobName\":\"{1}\",\"Perfector\":{2},\"Units\":[{3}]{4}}}", type, name, perfector, string.Join(",", units), rev));
         }
